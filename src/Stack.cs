@@ -1,0 +1,11 @@
+using UnityEngine;
+using MeEngine;
+namespace EvlaTix.BoardGameToolkit
+{
+    /// <summary>
+    /// Empty placeholder type.
+    /// </summary>
+    public class Stack
+    {
+    }
+}
