@@ -73,7 +73,7 @@ namespace EvlaTix.BoardGameToolkit.SquareGrid {
                     _gridSize = value;
 
                     switch (SpaceSizing) {
-                        case GridSpaceSizing.Lock:                                          // If the spaces are locked then the SpaceSize and SpaceCount fields
+                        case GridSpaceSizing.Relative:                                          // If the spaces are locked then the SpaceSize and SpaceCount fields
                             _spaceSize = Vector2.Scale(_gridSize, relativeSize);            // need to be recalculated.
                             break;
 
@@ -195,7 +195,7 @@ namespace EvlaTix.BoardGameToolkit.SquareGrid {
                     _spaceCount = value;
 
                     switch (SpaceSizing) {
-                        case GridSpaceSizing.Lock:
+                        case GridSpaceSizing.Relative:
                             // In Lock mode the grid size stays fixed and the spaces shrink to fit.
                             // A grid of 10 split into 4 gives spaces of 2.5.
                             _spaceSize = new Vector2(_gridSize.x / _spaceCount.x, _gridSize.y / _spaceCount.y);

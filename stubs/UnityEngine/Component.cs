@@ -1,0 +1,56 @@
+// A plain stand-in for the Unity engine: only the members that src/ uses, and what a caller
+// needs to set up the objects a scene would hold. It renders nothing and has no editor.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        public GameObject gameObject { get; internal set; }
+
+        public Transform transform => gameObject.transform;
+    }
+
+    public class MonoBehaviour : Component
+    {
+    }
+
+    /// <summary>
+    /// Positions only: there is no rotation or scale.
+    /// </summary>
+    public class Transform : Component
+    {
+        Transform parent;
+        internal readonly List<Transform> children = new List<Transform>();
+
+        public Vector3 localPosition { get; set; }
+
+        public Vector3 position => parent == null ? localPosition : parent.position + localPosition;
+
+        public Vector3 up => Vector3.up;
+
+        public Vector3 lossyScale => Vector3.one;
+
+        public void SetParent(Transform newParent, bool worldPositionStays)
+        {
+            Vector3 worldPosition = position;
+            parent?.children.Remove(this);
+            parent = newParent;
+            newParent?.children.Add(this);
+            if (worldPositionStays)
+            {
+                localPosition = newParent == null ? worldPosition : worldPosition + newParent.position * -1;
+            }
+        }
+
+        public Vector3 TransformDirection(Vector3 direction)
+        {
+            return direction;
+        }
+
+        public Vector3 TransformPoint(Vector3 point)
+        {
+            return position + point;
+        }
+    }
+}
