@@ -90,7 +90,7 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid
 
 		public Vector2 PlanarOffset()
 		{
-			return new Vector2(xOffsetFactor*(Column - 0.5f*(Row&1)), yOffsetFactor*Row);
+			return new Vector2(xOffsetFactor*0.5f*Column, yOffsetFactor*Row);
 		}
 	}
 }

@@ -12,8 +12,8 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid
 		public int Column;
 		public int Row;
 
-		const float xOffsetFactor = 1.73205f;
-		const float yOffsetFactor = 1.5f;
+		const float xOffsetFactor = 1.5f;
+		const float yOffsetFactor = 1.73205f;
 
 		public DoubleVerticalCoordinates(int column, int row)
 		{
@@ -73,7 +73,7 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid
 		/// Each column step also moves one row, and the remaining row gap costs a step per two
 		/// rows. For example, dC 2 and dR 4 give 2 + 1 = 3.
 		/// </summary>
-		public static int ManhattanDistance(DoubleHorizontalCoordinates coordA, DoubleHorizontalCoordinates coordB)
+		public static int ManhattanDistance(DoubleVerticalCoordinates coordA, DoubleVerticalCoordinates coordB)
 		{
 			var dC = Math.Abs(coordA.Column - coordB.Column);
 			var dR = Math.Abs(coordA.Row - coordB.Row);
@@ -85,7 +85,7 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid
 
 		public Vector2 PlanarOffset()
 		{
-			return new Vector2(xOffsetFactor * (Column - 0.5f*(Row&1)), yOffsetFactor*Row);
+			return new Vector2(xOffsetFactor * Column, yOffsetFactor*0.5f*Row);
 		}
 	}
 }

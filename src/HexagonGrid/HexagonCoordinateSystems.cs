@@ -150,9 +150,8 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid {
         }
 
         public Vector2 PlanarOffset() {
-            // This offset uses Y where AxialCoordinates.PlanarOffset uses R, which maps to Z, so
-            // the two results differ for the same cell.
-            return new Vector2(xOffsetFactor * X, yOffsetFactor * (Y + X / 2f));
+            // Z is the R axis of AxialCoordinates.PlanarOffset, so both give the same position.
+            return new Vector2(xOffsetFactor * X, yOffsetFactor * (Z + X / 2f));
         }
     }
 
@@ -175,10 +174,9 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid {
         }
 
         public OffsetVerticleCoordinates NeighborCoordinate(HexVerticleDirections direction) {
-            // The neighbour offsets depend on whether this column's parity matches the variant. A
-            // negative odd column gives -1 from % 2, so it never matches and takes the else
-            // branch.
-            if (Column % 2 == (int)Offset) {
+            // The neighbour offsets depend on whether this column's parity differs from the
+            // variant. & 1 gives 1 for negative odd columns too.
+            if ((Column & 1) != (int)Offset) {
                 if (direction == HexVerticleDirections.North) {
                     return new OffsetVerticleCoordinates(Offset, Column, Row - 1);
                 }
@@ -268,9 +266,8 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid {
         }
 
 		public OffsetHorizontalCoordinates NeighborCoordinate(HexHorizontalDirections direction) {
-			// The row parity picks which half-shifted neighbour set applies. As with columns,
-			// negative odd rows give -1 from % 2.
-			if (Row % 2 == (int)Offset) {
+			// The row parity picks which half-shifted neighbour set applies, as with columns.
+			if ((Row & 1) != (int)Offset) {
 				if (direction == HexHorizontalDirections.NorthEast) {
 					return new OffsetHorizontalCoordinates(Offset, Column + 1, Row - 1);
 				}
