@@ -7,7 +7,7 @@ namespace EvlaTix.BoardGameToolkit
         public Space DestinationSpace { get; private set; }
 
         /// <summary>
-        /// Private constructor, so instances can only be built inside this class.
+        /// Private constructor: ConnectionManager.AddConnection builds instances through it.
         /// </summary>
         private OneWayConnection(Space sourceSpace, Space destinationSpace)
         {
