@@ -5,5 +5,5 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid {
     /// <summary>
     ///   A single pointy topped hexagonal space within a hexagonal grid.
     /// </summary>
-    public class HecagonSpacePointyTop : HexagonSpaceBase<HexHorizontalDirections> { }
+    public class HecagonSpacePointyTop : HexagonSpaceBase<HexHorizontalDirections, HecagonSpacePointyTop> { }
 }

@@ -83,6 +83,8 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid
 
 			spaceObject.name = "HexagonSpace:" + coords.ToString();
 			spaceObject.transform.SetParent(SpaceHolder, false);
+			newSpace.SetGrid(this);
+			newSpace.MyCoordinates = coords;
 
 			// Placement uses the cube X and Y axes with square-grid spacing. Y here is -q - r, not
 			// the loop's r.
@@ -92,10 +94,14 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid
 
 			// Link the new space to its neighbors
 			foreach (HexVerticleDirections direction in SmartEnumType<HexVerticleDirections>.ListAll()) {
-				// A neighbour is linked only if it is already in SpaceMap. This method never calls
-				// SetGrid on the new space.
-				if (SpaceMap.TryGetValue(coords.NeighborCoordinate(direction), out HexagonSpaceFlatTop value)) {
-					new TwoWayConnection(newSpace, value);
+				// A neighbour is linked only if it is already in SpaceMap. Past a wrapped X or Y
+				// edge it is the cell on the opposite edge.
+				CubeCoordinates neighbor = coords.NeighborCoordinate(direction);
+				if (WrappedEastWest) neighbor.X = (neighbor.X + _spaceCount.x) % _spaceCount.x;
+				if (WrappedNorthSouth) neighbor.Y = (neighbor.Y + _spaceCount.y) % _spaceCount.y;
+				neighbor.Z = -neighbor.X - neighbor.Y;
+				if (SpaceMap.TryGetValue(neighbor, out HexagonSpaceFlatTop value)) {
+					newSpace.ConnectInDirection(direction, value);
 				}
 			}
 

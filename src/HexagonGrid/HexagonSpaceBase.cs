@@ -8,18 +8,16 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid {
     ///   
     ///   <para>This is a basic building block that is rarely used outside of BoardGameToolkit.</para>
     /// </summary>
-    public abstract class HexagonSpaceBase<TDirection> : GridSpace<TDirection, CubeCoordinates> where TDirection : DirectionSet<TDirection> {
+    public abstract class HexagonSpaceBase<TDirection, TSpace> : GridSpace<TDirection, CubeCoordinates> where TDirection : DirectionSet<TDirection> where TSpace : BaseGridSpace {
         /// <summary>
         /// Set through SetGrid, and read only by Bounds.
         /// </summary>
-        private HexagonGridBase<GridSpace<TDirection, CubeCoordinates>> MyGrid;
+        private HexagonGridBase<TSpace> MyGrid;
 
         /// <summary>
-        /// The grid must be typed exactly as HexagonGridBase&lt;GridSpace&lt;TDirection,
-        /// CubeCoordinates&gt;&gt;. A grid of a concrete space type such as
-        /// HexagonGridBase&lt;HexagonSpaceFlatTop&gt; is a different type and cannot be passed.
+        /// TSpace is the concrete space type, so a HexagonGridBase&lt;HexagonSpaceFlatTop&gt; can be passed.
         /// </summary>
-        public void SetGrid(HexagonGridBase<GridSpace<TDirection, CubeCoordinates>> grid) {
+        public void SetGrid(HexagonGridBase<TSpace> grid) {
             MyGrid = grid;
         }
 

@@ -232,13 +232,17 @@ namespace EvlaTix.BoardGameToolkit.SquareGrid {
 
             // Attach the new space to its grid.
             newSpace.SetGrid(this);
+            newSpace.MyCoordinates = coords;
 
             // Link the new space to its neighbors
             foreach (OrthogonalDirections direction in SmartEnumType<OrthogonalDirections>.ListAll()) {
                 // Only spaces already in SpaceMap are linked, so each pair is connected once, when
-                // the later of the two spaces is created.
-                if (SpaceMap.TryGetValue(coords.NeighborCoordinate(direction), out SquareSpace value)) {
-                    new TwoWayConnection(newSpace, value);
+                // the later of the two spaces is created. A wrapped edge links to the opposite edge.
+                AxialCoordinates neighbor = coords.NeighborCoordinate(direction);
+                if (WrappedEastWest) neighbor.X = (neighbor.X + _spaceCount.x) % _spaceCount.x;
+                if (WrappedNorthSouth) neighbor.Y = (neighbor.Y + _spaceCount.y) % _spaceCount.y;
+                if (SpaceMap.TryGetValue(neighbor, out SquareSpace value)) {
+                    newSpace.ConnectInDirection(direction, value);
                 }
             }
 
