@@ -25,17 +25,28 @@ namespace MeEngine
         /// Every member of T in value order. Reading the fields runs T's static initialiser, so
         /// the list is whole even when nothing touched T before.
         /// </summary>
+        static List<T> Members
+        {
+            get
+            {
+                if (members == null)
+                {
+                    members = typeof(T).GetFields(BindingFlags.Public | BindingFlags.Static)
+                        .Where(fieldInfo => fieldInfo.FieldType == typeof(T))
+                        .Select(fieldInfo => (T)fieldInfo.GetValue(null))
+                        .OrderBy(member => member.value)
+                        .ToList();
+                }
+                return members;
+            }
+        }
+
+        /// <summary>
+        /// A copy of every member of T in value order, so a caller can't change the cached list.
+        /// </summary>
         public static List<T> ListAll()
         {
-            if (members == null)
-            {
-                members = typeof(T).GetFields(BindingFlags.Public | BindingFlags.Static)
-                    .Where(field => field.FieldType == typeof(T))
-                    .Select(field => (T)field.GetValue(null))
-                    .OrderBy(member => member.value)
-                    .ToList();
-            }
-            return new List<T>(members);
+            return new List<T>(Members);
         }
 
         /// <summary>
@@ -43,7 +54,7 @@ namespace MeEngine
         /// </summary>
         public static T FromInt(int value)
         {
-            return ListAll().Find(member => member.value == value);
+            return Members.Find(member => member.value == value);
         }
 
         public static implicit operator int(SmartEnumType<T> member)
