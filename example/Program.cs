@@ -44,17 +44,11 @@ for (int x = 0; x < 4; x++)
     for (int y = 0; y < 3; y++)
     {
         var space = hexagonGrid.GetSpace(new CubeCoordinates(x, y, -x - y));
-        Console.WriteLine("  " + Describe(space) + " at " + space.transform.localPosition);
+        Console.WriteLine("  " + ((IAmOnGrid<CubeCoordinates>)space).MyCoordinates() + " at " + space.transform.localPosition);
     }
 }
 
 var hexagon = hexagonGrid.GetSpace(new CubeCoordinates(0, 0, 0));
 hexagon = (HexagonSpaceFlatTop)hexagon.TraverseInDirection(HexVerticleDirections.NorthEast);
 hexagon = (HexagonSpaceFlatTop)hexagon.TraverseInDirection(HexVerticleDirections.North);
-Console.WriteLine("From (0, 0, 0) NorthEast, North lands on " + Describe(hexagon));
-
-static string Describe(HexagonSpaceFlatTop space)
-{
-    var coords = ((IAmOnGrid<CubeCoordinates>)space).MyCoordinates();
-    return "(" + coords.X + ", " + coords.Y + ", " + coords.Z + ")";
-}
+Console.WriteLine("From (0, 0, 0) NorthEast, North lands on " + ((IAmOnGrid<CubeCoordinates>)hexagon).MyCoordinates());

@@ -153,6 +153,8 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid {
             // Z is the R axis of AxialCoordinates.PlanarOffset, so both give the same position.
             return new Vector2(xOffsetFactor * X, yOffsetFactor * (Z + X / 2f));
         }
+
+        public override string ToString() => "(" + X + ", " + Y + ", " + Z + ")";
     }
 
     /// <summary>

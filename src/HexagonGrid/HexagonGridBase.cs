@@ -55,19 +55,19 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid
 						return;
 					}
 
-					// Capture the space-to-grid ratio before the grid size changes. In Lock mode
+					// Capture the space-to-grid ratio before the grid size changes. In Relative mode
 					// the spaces are rescaled by that ratio.
 					var relativeSize = new Vector2(_spaceSize.x / _gridSize.x, _spaceSize.y / _gridSize.y);
 					_gridSize = value;
 
 					switch(SpaceSizing)
 					{
-						case GridSpaceSizing.Relative:                                          // If the spaces are locked then the SpaceSize and SpaceCount fields
+						case GridSpaceSizing.Relative:                                          // In Relative mode the SpaceSize and SpaceCount fields
 							_spaceSize = Vector2.Scale(_gridSize, relativeSize);            // need to be recalculated.
 							break;
 
 						default:
-							// Outside Lock mode the space size is kept and the count is truncated.
+							// Outside Relative mode the space size is kept and the count is truncated.
 							// A grid of 7.9 with unit spaces holds 7.
 							int columns = (int)(_gridSize.x / _spaceSize.x);
 							int rows = (int)(_gridSize.y / _spaceSize.y);
@@ -130,7 +130,7 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid
 			{
 				if(_spaceCount != value)
 				{
-					// A count below 1 is rejected, so the division in the Lock branch is never by
+					// A count below 1 is rejected, so the division in the Relative branch is never by
 					// zero.
 					if(value.x < 1 || value.y < 1)
 					{
@@ -142,7 +142,7 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid
 					switch(SpaceSizing)
 					{
 						case GridSpaceSizing.Relative:
-							// In Lock mode the grid is fixed and the spaces divide it evenly. A
+							// In Relative mode the grid is fixed and the spaces divide it evenly. A
 							// grid of 10 split into 4 gives spaces of 2.5.
 							_spaceSize = new Vector2(_gridSize.x / _spaceCount.x, _gridSize.y / _spaceCount.y);
 							break;

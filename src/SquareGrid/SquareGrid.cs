@@ -66,19 +66,19 @@ namespace EvlaTix.BoardGameToolkit.SquareGrid {
                         return;
                     }
 
-                    // Capture the space-to-grid ratio before _gridSize changes, so Lock mode can
+                    // Capture the space-to-grid ratio before _gridSize changes, so Relative mode can
                     // keep each space the same fraction of the grid. With grid 10 and space 1 the
                     // ratio is 0.1, so a new grid of 20 gives spaces of 2.
                     var relativeSize = new Vector2(_spaceSize.x / _gridSize.x, _spaceSize.y / _gridSize.y);
                     _gridSize = value;
 
                     switch (SpaceSizing) {
-                        case GridSpaceSizing.Relative:                                          // If the spaces are locked then the SpaceSize and SpaceCount fields
+                        case GridSpaceSizing.Relative:                                          // In Relative mode the SpaceSize and SpaceCount fields
                             _spaceSize = Vector2.Scale(_gridSize, relativeSize);            // need to be recalculated.
                             break;
 
                         default:
-                            // Non-locked spaces keep their size and the count is truncated to
+                            // Outside Relative mode spaces keep their size and the count is truncated to
                             // whole spaces. A grid of 10.5 with spaces of 1 gives 10 columns, so
                             // the grid can be wider than the spaces fill.
                             int columns = (int)(_gridSize.x / _spaceSize.x);                                        
@@ -187,7 +187,7 @@ namespace EvlaTix.BoardGameToolkit.SquareGrid {
             }
             set {
                 if (_spaceCount != value) {
-                    // A count below 1 is rejected, so the Lock branch below never divides by zero.
+                    // A count below 1 is rejected, so the Relative branch below never divides by zero.
                     if (value.x < 1 || value.y < 1) {
                         MeDebug.Warning("Row/Column removal failed. Attempted to set SpaceCount to " + value + ". Both X and Y must be more than 0.");
                         return;
@@ -196,7 +196,7 @@ namespace EvlaTix.BoardGameToolkit.SquareGrid {
 
                     switch (SpaceSizing) {
                         case GridSpaceSizing.Relative:
-                            // In Lock mode the grid size stays fixed and the spaces shrink to fit.
+                            // In Relative mode the grid size stays fixed and the spaces shrink to fit.
                             // A grid of 10 split into 4 gives spaces of 2.5.
                             _spaceSize = new Vector2(_gridSize.x / _spaceCount.x, _gridSize.y / _spaceCount.y);
                             break;

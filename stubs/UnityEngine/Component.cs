@@ -1,6 +1,8 @@
 // A plain stand-in for the Unity engine: only the members that src/ uses, and what a caller
 // needs to set up the objects a scene would hold. It renders nothing and has no editor.
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -9,6 +11,24 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
 
         public Transform transform => gameObject.transform;
+
+        /// <summary>
+        /// Calls the most derived OnDestroy that the component's type or a base class declares,
+        /// private or not.
+        /// </summary>
+        internal override void CallOnDestroy()
+        {
+            base.CallOnDestroy();
+            for (var type = GetType(); type != typeof(Component); type = type.BaseType)
+            {
+                var onDestroy = type.GetMethod("OnDestroy", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                if (onDestroy != null)
+                {
+                    onDestroy.Invoke(this, null);
+                    return;
+                }
+            }
+        }
     }
 
     public class MonoBehaviour : Component

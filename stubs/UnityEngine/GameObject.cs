@@ -68,6 +68,19 @@ namespace UnityEngine
             return copy;
         }
 
+        internal override void CallOnDestroy()
+        {
+            base.CallOnDestroy();
+            foreach (var component in components)
+            {
+                component.CallOnDestroy();
+            }
+            foreach (var child in transform.children)
+            {
+                child.gameObject.CallOnDestroy();
+            }
+        }
+
         internal override void MarkDestroyed()
         {
             base.MarkDestroyed();

@@ -7,6 +7,7 @@ namespace UnityEngine
     public class Object
     {
         internal bool destroyed;
+        internal bool destroying;
 
         public string name { get; set; }
 
@@ -23,9 +24,22 @@ namespace UnityEngine
             throw new NotSupportedException("This stand-in copies GameObjects only.");
         }
 
+        /// <summary>
+        /// Calls OnDestroy first, then marks the object destroyed. An object whose destruction is
+        /// already under way is left alone, so an OnDestroy that destroys it again ends.
+        /// </summary>
         public static void DestroyImmediate(Object obj)
         {
-            obj.MarkDestroyed();
+            if (!obj.destroying)
+            {
+                obj.CallOnDestroy();
+                obj.MarkDestroyed();
+            }
+        }
+
+        internal virtual void CallOnDestroy()
+        {
+            destroying = true;
         }
 
         internal virtual void MarkDestroyed()

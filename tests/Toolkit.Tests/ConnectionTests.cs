@@ -80,6 +80,21 @@ namespace Toolkit.Tests
         }
 
         [Fact]
+        public void EngineDestroyTearsDownTheSpacesConnections()
+        {
+            var a = NewSpace<Space>("A");
+            var b = NewSpace<Space>("B");
+            var c = NewSpace<Space>("C");
+            new TwoWayConnection(a, b);
+            ConnectionManager.AddConnection<OneWayConnection>(c, a);
+
+            Object.DestroyImmediate(a.gameObject);
+
+            Assert.True(a == null);
+            Assert.False(b.IsConnectedToSpace(a) || c.IsConnectedToSpace(a));
+        }
+
+        [Fact]
         public void ManagerAddsAndRemovesEitherConnectionTypeAtBothEnds()
         {
             var a = NewSpace<Space>("A");

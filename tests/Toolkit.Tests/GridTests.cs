@@ -67,6 +67,7 @@ namespace Toolkit.Tests
                     Assert.Equal(Cube(x, y), ((IAmOnGrid<CubeCoordinates>)grid.GetSpace(Cube(x, y))).MyCoordinates());
                 }
             }
+            Assert.Equal("HexagonSpace:(1, 2, -3)", grid.GetSpace(Cube(1, 2)).gameObject.name);
             Assert.Throws<ArgumentException>(() => grid.GetSpace(Cube(0, 3)));
             Assert.Same(northEast, origin.TraverseInDirection(HexVerticleDirections.NorthEast));
             Assert.Same(origin, northEast.TraverseInDirection(HexVerticleDirections.SouthWest));
