@@ -11,10 +11,9 @@ namespace EvlaTix.BoardGameToolkit
         public virtual Vector2 Bounds => Vector2.one;
 
         /// <summary>
-        /// Plane through the area's up direction, offset by the local height rather than the world
-        /// height.
+        /// Plane through the area's world position, facing its up direction.
         /// </summary>
-        protected Plane Surface => new Plane(transform.TransformDirection(Vector3.up), transform.localPosition.y);
+        protected Plane Surface => new Plane(transform.TransformDirection(Vector3.up), transform.position);
 
         protected Vector3 Normal => transform.up;
 

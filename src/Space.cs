@@ -13,18 +13,24 @@ namespace EvlaTix.BoardGameToolkit
         readonly HashSet<ISpaceConnection> Connections = new HashSet<ISpaceConnection>();
 
         /// <summary>
+        /// Set by OnDestroy, while Unity is already destroying the GameObject.
+        /// </summary>
+        bool BeingDestroyed;
+
+        /// <summary>
         /// Unity destroy also tears down connections so neighbours are not left pointing at a dead
         /// space.
         /// </summary>
         void OnDestroy()
         {
+            BeingDestroyed = true;
             DestroySpace();
         }
 
         public virtual void DestroySpace()
         {
-            // Unity's overloaded null check; true once the object has been destroyed, which stops
-            // re-entry.
+            // Unity's overloaded null check; false once the object has been destroyed. It is still
+            // true inside OnDestroy, so BeingDestroyed keeps the GameObject from being destroyed twice.
             if (this != null)
             {
                 // Removing a connection also removes it from the set, so taking First each pass
@@ -35,7 +41,7 @@ namespace EvlaTix.BoardGameToolkit
                     RemoveConnection(connection);
                 }
 
-                if (gameObject != null)
+                if (gameObject != null && !BeingDestroyed)
                 {
                     DestroyImmediate(gameObject);
                 }

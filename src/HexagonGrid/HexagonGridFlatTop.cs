@@ -86,10 +86,10 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid
 			newSpace.SetGrid(this);
 			newSpace.MyCoordinates = coords;
 
-			// Placement uses the cube X and Y axes with square-grid spacing. Y here is -q - r, not
-			// the loop's r.
+			// As in CubeCoordinates.PlanarOffset, each column is shifted by half a row and Z grows
+			// southward. The rhombus is centred on the holder.
 			spaceObject.transform.localPosition = new Vector3((coords.X - _spaceCount.x / 2.0f + 0.5f) * _spaceSize.x,
-				0, (coords.Y - _spaceCount.y / 2.0f + 0.5f) * _spaceSize.y);
+				0, (coords.Z + coords.X / 2.0f + _spaceCount.y / 2.0f + _spaceCount.x / 4.0f - 0.75f) * _spaceSize.y);
 
 
 			// Link the new space to its neighbors

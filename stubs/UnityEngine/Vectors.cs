@@ -115,5 +115,11 @@ namespace UnityEngine
             normal = inNormal;
             distance = d;
         }
+
+        public Plane(Vector3 inNormal, Vector3 inPoint)
+        {
+            normal = inNormal;
+            distance = -(inNormal.x * inPoint.x + inNormal.y * inPoint.y + inNormal.z * inPoint.z);
+        }
     }
 }

@@ -59,14 +59,23 @@ namespace Toolkit.Tests
             var grid = NewGrid<HexagonGridFlatTop, HexagonSpaceFlatTop>();
             var origin = grid.GetSpace(Cube(0, 0));
             var northEast = grid.GetSpace(Cube(1, 0));
+            // Spaces lie where PlanarOffset puts them, one space size per column and per row, on a
+            // board centred on the holder.
+            var pitch = new Vector2(grid.SpaceSize.x / 1.5f, grid.SpaceSize.y / 1.73205f);
+            Vector3 first = origin.transform.localPosition, sum = first * 0;
 
             for (int x = 0; x < 4; x++)
             {
                 for (int y = 0; y < 3; y++)
                 {
                     Assert.Equal(Cube(x, y), ((IAmOnGrid<CubeCoordinates>)grid.GetSpace(Cube(x, y))).MyCoordinates());
+                    Vector3 at = grid.GetSpace(Cube(x, y)).transform.localPosition;
+                    Vector2 expected = Vector2.Scale(Cube(x, y).PlanarOffset(), pitch);
+                    Assert.True(Math.Abs(at.x - first.x - expected.x) < 1e-3 && Math.Abs(at.z - first.z - expected.y) < 1e-3, Cube(x, y) + " at " + at);
+                    sum += at;
                 }
             }
+            Assert.True(Math.Abs(sum.x) < 1e-3 && Math.Abs(sum.z) < 1e-3, "centre " + sum);
             Assert.Equal("HexagonSpace:(1, 2, -3)", grid.GetSpace(Cube(1, 2)).gameObject.name);
             Assert.Throws<ArgumentException>(() => grid.GetSpace(Cube(0, 3)));
             Assert.Same(northEast, origin.TraverseInDirection(HexVerticleDirections.NorthEast));
