@@ -68,8 +68,9 @@ namespace Toolkit.Tests
             {
                 for (int y = 0; y < 3; y++)
                 {
-                    Assert.Equal(Cube(x, y), ((IAmOnGrid<CubeCoordinates>)grid.GetSpace(Cube(x, y))).MyCoordinates());
-                    Vector3 at = grid.GetSpace(Cube(x, y)).transform.localPosition;
+                    var space = grid.GetSpace(Cube(x, y));
+                    Assert.Equal(Cube(x, y), ((IAmOnGrid<CubeCoordinates>)space).MyCoordinates());
+                    Vector3 at = space.transform.localPosition;
                     Vector2 expected = Vector2.Scale(Cube(x, y).PlanarOffset(), pitch);
                     Assert.True(Math.Abs(at.x - first.x - expected.x) < 1e-3 && Math.Abs(at.z - first.z - expected.y) < 1e-3, Cube(x, y) + " at " + at);
                     sum += at;
