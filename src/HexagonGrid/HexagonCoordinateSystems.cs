@@ -139,8 +139,7 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid {
         }
 
         public DoubleVerticalCoordinates ToDoublVerticalCoords() {
-            var z = 2 * Z + X;
-            return new DoubleVerticalCoordinates(X, z);
+            return new DoubleVerticalCoordinates(X, 2 * Z + X);
         }
 
         public static int ManhattanDistance(CubeCoordinates coordA, CubeCoordinates coordB) {
@@ -230,8 +229,8 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid {
                 z = Row - (Column + (Column & 1)) / 2;
                 return new CubeCoordinates(Column, -Column - z, z);
             }
-            var y = Row - (Column - (Column & 1)) / 2;
-            return new CubeCoordinates(Column, -Column - y, y);
+            z = Row - (Column - (Column & 1)) / 2;
+            return new CubeCoordinates(Column, -Column - z, z);
         }
 
         public int ManhattanDistance(OffsetVerticleCoordinates coordA, OffsetVerticleCoordinates coordB) {
@@ -314,14 +313,15 @@ namespace EvlaTix.BoardGameToolkit.HexagonGrid {
 		}
 
 		public CubeCoordinates ToCubeCoords() {
+			int x;
 			if (Offset == OffsetVariant.Odd) {
 				// The axes are the reverse of the vertical case: Row becomes the cube Z and the
 				// column shift sets X.
-				var x = Column - (Row + (Row & 1)) / 2;
+				x = Column - (Row + (Row & 1)) / 2;
 				return new CubeCoordinates(x, -x - Row, Row);
 			}
-			var z = Column - (Row - (Row & 1)) / 2;
-			return new CubeCoordinates(z, -z - Row, Row);
+			x = Column - (Row - (Row & 1)) / 2;
+			return new CubeCoordinates(x, -x - Row, Row);
 		}
 
         public int ManhattanDistance(OffsetHorizontalCoordinates coordA, OffsetHorizontalCoordinates coordB) {
