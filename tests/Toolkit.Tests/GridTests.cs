@@ -62,7 +62,7 @@ namespace Toolkit.Tests
             // Spaces lie where PlanarOffset puts them, one space size per column and per row, on a
             // board centred on the holder.
             var pitch = new Vector2(grid.SpaceSize.x / 1.5f, grid.SpaceSize.y / 1.73205f);
-            Vector3 first = origin.transform.localPosition, sum = first * 0;
+            Vector3 first = origin.transform.localPosition, sum = new Vector3(0, 0, 0);
 
             for (int x = 0; x < 4; x++)
             {
@@ -72,11 +72,11 @@ namespace Toolkit.Tests
                     Assert.Equal(Cube(x, y), ((IAmOnGrid<CubeCoordinates>)space).MyCoordinates());
                     Vector3 at = space.transform.localPosition;
                     Vector2 expected = Vector2.Scale(Cube(x, y).PlanarOffset(), pitch);
-                    Assert.True(Math.Abs(at.x - first.x - expected.x) < 1e-3 && Math.Abs(at.z - first.z - expected.y) < 1e-3, Cube(x, y) + " at " + at);
+                    HexCoordinatesTests.AssertNear(expected, new Vector2(at.x - first.x, at.z - first.z));
                     sum += at;
                 }
             }
-            Assert.True(Math.Abs(sum.x) < 1e-3 && Math.Abs(sum.z) < 1e-3, "centre " + sum);
+            HexCoordinatesTests.AssertNear(new Vector2(0, 0), new Vector2(sum.x, sum.z));
             Assert.Equal("HexagonSpace:(1, 2, -3)", grid.GetSpace(Cube(1, 2)).gameObject.name);
             Assert.Throws<ArgumentException>(() => grid.GetSpace(Cube(0, 3)));
             Assert.Same(northEast, origin.TraverseInDirection(HexVerticleDirections.NorthEast));

@@ -44,7 +44,7 @@ namespace Toolkit.Tests
             return new Vector2(from.x + (float)(Root3 * Math.Sin(radians)), from.y - (float)(Root3 * Math.Cos(radians)));
         }
 
-        static void AssertNear(Vector2 expected, Vector2 actual)
+        internal static void AssertNear(Vector2 expected, Vector2 actual)
         {
             Assert.True(Math.Abs(expected.x - actual.x) < 1e-3 && Math.Abs(expected.y - actual.y) < 1e-3, "expected " + expected + " but was " + actual);
         }
